@@ -54,6 +54,7 @@ namespace EFMatStroop
 
             HolySmoke(stimulus, congruentPairs, incongruentPairs, neutralPairs);
 
+            DatasetId = key;
             Count = Trials.Count;
             return this;
         }

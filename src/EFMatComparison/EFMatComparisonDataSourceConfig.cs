@@ -1,0 +1,7 @@
+namespace EFMatComparison
+{
+	public class EFMatComparisonDataSourceConfig
+	{
+		public EFMatComparisonDatasetItem.StimType stimType;
+	}
+}

@@ -1,0 +1,7 @@
+namespace EFMatComparison
+{
+	public abstract class EFMatComparisonDataset
+	{
+		public int Count { get; protected set; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace EFMatComparison
+{
+	public class EFMatComparisonItemConfig
+	{
+		public bool isNumber;
+		public bool isShape;
+		public bool isLarge;
+		public int numValue;
+		public int shapeIndex;
+		public int imageIndex;
+	}
+}

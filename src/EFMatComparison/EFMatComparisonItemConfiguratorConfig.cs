@@ -1,0 +1,7 @@
+namespace EFMatComparison
+{
+	public class EFMatComparisonItemConfiguratorConfig
+	{
+		public EFMatComparisonDataset dataset;
+	}
+}
