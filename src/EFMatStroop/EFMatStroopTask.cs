@@ -1,4 +1,3 @@
-using System.Linq;
 using EFMatComparison;
 using UnityEngine;
 
@@ -34,7 +33,7 @@ namespace EFMatStroop
 			}
 			_configurator = new EFMatStroopItemConfigurator();
 			_configurator.Configure(new EFMatStroopItemConfiguratorConfig { dataset = _dataset });
-			ShowTrial(0);
+			ShowTrial();
 		}
 
 		/// <summary>
@@ -54,20 +53,18 @@ namespace EFMatStroop
 			}
 			Debug.Log(correct ? "Right" : "Wrong");
 
-			if (_configurator.trialIndex + 1 < _dataset.Count)
+			if (++_configurator.trialIndex < _dataset.Count)
 			{
-				ShowTrial(_configurator.trialIndex + 1);
+				ShowTrial();
 				return;
 			}
-			_configurator.trialIndex = _dataset.Count;
 			Debug.Log(string.Format("Done: {0} of {1} right", _correctCount, _dataset.Count));
 		}
 
-		private void ShowTrial(int trialIndex)
+		private void ShowTrial()
 		{
-			_configurator.trialIndex = trialIndex;
 			_configurator.UpdateConfiguration();
-			Debug.Log(string.Format("Trial {0} of {1}: left {2}, right {3}", trialIndex + 1, _dataset.Count, Describe(_configurator.StimulusLeft), Describe(_configurator.StimulusRight)));
+			Debug.Log(string.Format("Trial {0} of {1}: left {2}, right {3}", _configurator.trialIndex + 1, _dataset.Count, Describe(_configurator.StimulusLeft), Describe(_configurator.StimulusRight)));
 		}
 
 		private static string Describe(EFMatStroopItemConfig stimulus)
@@ -75,7 +72,7 @@ namespace EFMatStroop
 			string text = stimulus.numValue + (stimulus.isLarge ? " large" : " small");
 			if (stimulus.isShape)
 			{
-				text += " dots at " + string.Join(",", stimulus.RandomImageLocations.OrderBy(slot => slot));
+				text += " dots at " + string.Join(",", stimulus.RandomImageLocations);
 			}
 			return text;
 		}
