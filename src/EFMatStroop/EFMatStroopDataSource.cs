@@ -50,7 +50,7 @@ namespace EFMatStroop {
 				key,
 				new EFMatStroopDataset().Configure
 				(
-					new FakeyConfig 
+					new EFMatStroopDatasetConfig 
 					{
 						numberOfTrialsPerCondition = _config.numberOfTrialsPerCondition,
 						numberOfStimulusSizes = _config.numberOfStimulusSizes,

@@ -8,7 +8,7 @@ namespace EFMatStroop
 {
 	public class EFMatStroopDataset : EFMatComparisonDataset
 	{
-		private FakeyConfig Config { get; set; }
+		private EFMatStroopDatasetConfig Config { get; set; }
 		public string DatasetId { get; protected set; }
 		public List<EFMatComparisonDatasetItem> Trials { get; protected set; }
 
@@ -25,7 +25,7 @@ namespace EFMatStroop
 
 		private System.Random rand = new System.Random();
 
-		public EFMatStroopDataset Configure(FakeyConfig config)
+		public EFMatStroopDataset Configure(EFMatStroopDatasetConfig config)
 		{
 			Config = config;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EFMatStroop
 {
-    public class FakeyConfig
+    public class EFMatStroopDatasetConfig
     {
         public int numberOfTrialsPerCondition;
         public int numberOfStimulusSizes;
