@@ -52,7 +52,7 @@ namespace EFMatStroop
 			incongruentPairs.Reset();
 			neutralPairs.Reset();
 
-            HolySmoke(stimulus, congruentPairs, incongruentPairs, neutralPairs);
+            FillTrials(stimulus, congruentPairs, incongruentPairs, neutralPairs);
 
             DatasetId = key;
             Count = Trials.Count;
@@ -261,7 +261,7 @@ namespace EFMatStroop
 		/// previous trial's type or repeats it, and the choice is drawn from a bag of equal true
 		/// and false values.
 		/// </summary>
-		private void HolySmoke(EFMatComparisonDatasetItem.StimType stimType, DepletableBag<EFMatComparisonDatasetItem> congruentPairs, DepletableBag<EFMatComparisonDatasetItem> incongruentPairs, DepletableBag<EFMatComparisonDatasetItem> neutralPairs)
+		private void FillTrials(EFMatComparisonDatasetItem.StimType stimType, DepletableBag<EFMatComparisonDatasetItem> congruentPairs, DepletableBag<EFMatComparisonDatasetItem> incongruentPairs, DepletableBag<EFMatComparisonDatasetItem> neutralPairs)
         {
             Trials = new List<EFMatComparisonDatasetItem>();
 
