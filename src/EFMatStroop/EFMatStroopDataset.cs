@@ -276,12 +276,7 @@ namespace EFMatStroop
                 alternateValueSelectors.Add(false);
             }
 
-            var num1Strings = new string[totalMatrixTrials];
-            var num2Strings = new string[totalMatrixTrials];
-            var leftStim = new EFMatComparisonDatasetItem.StimulusSize[totalMatrixTrials];
-            var rightStim = new EFMatComparisonDatasetItem.StimulusSize[totalMatrixTrials];
-            var firstProblem = new EFMatComparisonDatasetItem.ProblemType[totalMatrixTrials];
-            var secondProblem = new EFMatComparisonDatasetItem.ProblemType[totalMatrixTrials];
+            var problemTypes = new EFMatComparisonDatasetItem.ProblemType[totalMatrixTrials];
 
             // Picks the first trial's type at random. This relies on Congruent, Incongruent and
             // Neutral being the first three enum values.
@@ -308,12 +303,7 @@ namespace EFMatStroop
             var firstTrial = initialProblemTypeBag.PopNext();
 
 
-            num1Strings[0] = firstTrial.numberPair.Number1Value.ToString();
-            num2Strings[0] = firstTrial.numberPair.Number2Value.ToString();
-            leftStim[0] = firstTrial.leftStimulusSize;
-            rightStim[0] = firstTrial.rightStimulusSize;
-            firstProblem[0] = firstTrial.problemType;
-            secondProblem[0] = firstTrial.problemType;
+            problemTypes[0] = firstTrial.problemType;
 
             Trials.Add(new EFMatComparisonDatasetItem
             {
@@ -331,7 +321,7 @@ namespace EFMatStroop
 
 				// The type actually added last is used, so a fallback to another bag still sets up
 				// the next step correctly.
-				var lastTrialType = firstProblem[i - 1];
+				var lastTrialType = problemTypes[i - 1];
 				if (alternateValue)
 				{
 					// Picks which of the two other types is tried first when switching.
@@ -467,13 +457,7 @@ namespace EFMatStroop
 
 				
 
-				// These arrays are filled but never read in this method.
-				num1Strings[i] = item.numberPair.Number1Value.ToString();
-				num2Strings[i] = item.numberPair.Number2Value.ToString();
-				leftStim[i] = item.leftStimulusSize;
-				rightStim[i] = item.rightStimulusSize;
-				firstProblem[i] = item.problemType;
-				secondProblem[i] = item.problemType;
+				problemTypes[i] = item.problemType;
 			}
 
 		}
